@@ -63,9 +63,8 @@ namespace UploadPZ
 							else
 							{
 								var periodId = DateTime.Parse(args[count++]);
-								// A project key is read only when more than seven arguments are
-								// given.
-								var projektKey = args.Length > 7 ? args[count] : string.Empty;
+								// A project key is read when an argument follows the period.
+								var projektKey = args.Length > count ? args[count] : string.Empty;
 								lohnglobal.DoUploadHybrid(init, id, partId, periodId, projektKey);
 							}
 						}

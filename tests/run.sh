@@ -31,6 +31,7 @@ check "DoUploadHybrid(True, 5, P3, 2026-02-01, KEY)" L DB true period 5 P3 2026-
 check "DoUploadHybrid(False, 6, P4, 2026-04-01, )" L DB false month 6 P4 2026-04-01
 # the database name left out: a boolean in the second slot is INIT, the rest shift one place left
 check "DoUploadHybrid(9, P5, 2026-05-01, 2026-05-31, , True)" L true request 9 P5 2026-05-01 2026-05-31
+check "DoUploadHybrid(False, 8, P6, 2026-06-01, KEY2)" L false period 8 P6 2026-06-01 KEY2
 # fewer than seven arguments: the program ends silently
 check "" L DB true period 5 P1
 
