@@ -22,7 +22,7 @@ check()
 	fi
 }
 
-# request: a date range, no part id, part flag true
+# request: a date range, an empty pid, part flag true
 check "DoUploadHybrid(3, P1, 2026-01-01, 2026-01-31, , True)" L DB false request 3 P1 2026-01-01 2026-01-31
 # partInitial: a single day with its part id and flag
 check "DoUploadHybrid(4, P2, 2026-03-05, 2026-03-05, PID7, False)" L DB true partInitial 4 P2 2026-03-05 PID7 false

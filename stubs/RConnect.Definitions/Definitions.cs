@@ -14,11 +14,9 @@ namespace RConnect.Definitions
 		public DatabaseInformation(string logic, string nameDb)
 		{
 			Logic = logic;
-			NameDb = nameDb;
 		}
 
 		public string Logic { get; private set; }
-		public string NameDb { get; private set; }
 	}
 
 	public interface IBOLibrary : IDisposable
