@@ -77,14 +77,17 @@ namespace UploadPZ
 					// exception.
 					throw;
 				}
-			}
-			// Runs after the using block, so the lock taken when the library was opened is
-			// released only after the upload is finished.
-			if (_Lib != null)
-			{
-				_Lib.UnLock();
-				_Lib.Dispose();
-				_Lib = null;
+				finally
+				{
+					// Runs after the using block, so the lock taken when the library was opened is
+					// released only after the upload is finished, and also when it failed.
+					if (_Lib != null)
+					{
+						_Lib.UnLock();
+						_Lib.Dispose();
+						_Lib = null;
+					}
+				}
 			}
 		}
 
@@ -122,8 +125,8 @@ namespace UploadPZ
 			RConnect.Definitions.Lohn.ILohnGlobal globalData = null;
 			try
 			{
-				// If this throws, the library is released and reloaded from the DLL below, and the
-				// global data object is then created directly from the payroll DLL.
+				// If this throws or returns nothing, the library is released and reloaded from the DLL
+				// below, and the global data object is then created directly from the payroll DLL.
 				globalData = _Lib.GetGlobalProjectData(RConnect.Definitions.ProjektSachgebiet.Lohn, RConnect.Definitions.Enums.ProjektDatensatz.Global) as RConnect.Definitions.Lohn.ILohnGlobal;
 			}
 			catch (Exception)
@@ -135,6 +138,11 @@ namespace UploadPZ
 
 			if (_Lib == null || globalData == null)
 			{
+				if (_Lib != null)
+				{
+					_Lib.UnLock();
+					_Lib.Dispose();
+				}
 				var path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 				_Lib = System.Reflection.Assembly.LoadFrom(System.IO.Path.Combine(path, "rconnect.dll")).CreateInstance("rconnect.BOLibrary") as RConnect.Definitions.IBOLibrary;
 				if (_Lib == null)

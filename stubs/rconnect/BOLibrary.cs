@@ -1,5 +1,6 @@
 // Stand-in for the payroll application's rconnect.dll, which can't be had here:
-// a library that opens for a logical name and hands out the payroll global data.
+// a library that opens for a logical name and hands out the payroll global data; its lock
+// is written to standard output.
 using RConnect.Definitions;
 
 namespace rconnect
@@ -24,10 +25,12 @@ namespace rconnect
 
 		public void Lock()
 		{
+			System.Console.WriteLine("Lock");
 		}
 
 		public void UnLock()
 		{
+			System.Console.WriteLine("UnLock");
 		}
 
 		public object GetGlobalProjectData(ProjektSachgebiet sachgebiet, RConnect.Definitions.Enums.ProjektDatensatz datensatz)
